@@ -12,6 +12,7 @@ namespace CSharpSMTPSSLMailSender
       // Lets the operating system choose the TLS version; this setting is process-wide, not per
       // client.
       System.Net.ServicePointManager.SecurityProtocol = SecurityProtocolType.SystemDefault;
+      this.smtpClient?.Dispose();
       smtpClient = new SmtpClient(host, port);
       this.smtpClient.UseDefaultCredentials = false;
       this.smtpClient.Credentials = new NetworkCredential(username, password);
