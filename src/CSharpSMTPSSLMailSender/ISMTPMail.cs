@@ -1,7 +1,5 @@
 namespace CSharpSMTPSSLMailSender
 {
-  using System.Linq;
-
   #region ISMTPMail Members
   /// <summary>
   /// Dual interface with a fixed GUID so COM clients can bind early or late; changing the GUID or
