@@ -1,6 +1,5 @@
 namespace CSharpSMTPSSLMailSender
 {
-  #region ISMTPMail Members
   /// <summary>
   /// Dual interface with a fixed GUID so COM clients can bind early or late; changing the GUID or
   /// member order breaks registered clients.
@@ -16,6 +15,4 @@ namespace CSharpSMTPSSLMailSender
     /// </summary>
     int SendMail(string from, string to, string subject, string body);
   }
-
-  #endregion
 }
